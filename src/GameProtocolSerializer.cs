@@ -90,13 +90,13 @@ public sealed class GameProtocolSerializer : TypeModel {
         // Key 0 is this message type; any other type gives -1, and the switches below ignore it.
         return Array.IndexOf(knownTypes, type);
     }
-    protected internal override void Serialize(int key, object value, ProtoWriter dest) {
+    protected override void Serialize(int key, object value, ProtoWriter dest) {
         switch (key) {
             case 0: Write((GameProtocolNet.GameProtocol)value, dest); break;
             default: break;
         }
     }
-    protected internal override object Deserialize(int key, object value, ProtoReader source) {
+    protected override object Deserialize(int key, object value, ProtoReader source) {
         switch (key) {
             case 0: return Read((GameProtocolNet.GameProtocol)value, source);
             default: return null;
