@@ -30,7 +30,7 @@ public sealed class GameProtocolSerializer : TypeModel {
         }
         // Writes back any unknown fields kept by Read, so fields this code does not know survive a
         // round trip.
-        ProtoWriter.AppendExtensionData((IExtensible)obj, dest);
+        ProtoWriter.AppendExtensionData(obj, dest);
     }
     private static GameProtocolNet.GameProtocol Read(GameProtocolNet.GameProtocol obj, ProtoReader source) {
         int num;
@@ -58,7 +58,7 @@ public sealed class GameProtocolSerializer : TypeModel {
                 }
                 case 4: {
                     if (obj == null) { obj = new GameProtocolNet.GameProtocol(); ProtoReader.NoteObject(obj, source); }
-                    obj.packetCnt = (int)source.ReadInt32();
+                    obj.packetCnt = source.ReadInt32();
                     break;
                 }
                 case 5: {
@@ -76,7 +76,7 @@ public sealed class GameProtocolSerializer : TypeModel {
                 default: {
                     if (obj == null) { obj = new GameProtocolNet.GameProtocol(); ProtoReader.NoteObject(obj, source); }
                     // Unknown field numbers are stored on the object instead of being dropped.
-                    source.AppendExtensionData((IExtensible)obj);
+                    source.AppendExtensionData(obj);
                     break;
                 }
             }
