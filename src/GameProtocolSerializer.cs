@@ -33,9 +33,9 @@ public sealed class GameProtocolSerializer : TypeModel {
         ProtoWriter.AppendExtensionData(obj, dest);
     }
     private static GameProtocolNet.GameProtocol Read(GameProtocolNet.GameProtocol obj, ProtoReader source) {
-        int num;
-        while ((num = source.ReadFieldHeader()) > 0) {
-            switch(num) {
+        int field;
+        while ((field = source.ReadFieldHeader()) > 0) {
+            switch(field) {
                 case 1: {
                     // The object is created lazily on the first field, so a caller-supplied
                     // instance is filled in rather than replaced.
